@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class HeliMainWingSpin : MonoBehaviour 
+{
+	public GameObject backFan;
+	public GameObject topfan;
+	public float wingsSpeed = 1000;
+	public GameObject heliMuzzelFlash;
+	GameObject prefebgunBullet;
+	public GameObject gunBullet;
+	public static bool isFire = true;
+	public static bool isWait = false;
+	public GameObject targetPoint;
+	public PlayerRotation SPlayerRotation;
+
+	void Update ()
+	{
+		if( SPlayerRotation.isPause )
+			transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( false );
+
+		backFan.transform.Rotate( wingsSpeed * Time.deltaTime,0,0 );
+		topfan.transform.Rotate( 0,0,wingsSpeed * Time.deltaTime );
+
+		if( HeliInstantiate.isRotateTowardsPlayer )
+		{
+			// Started every frame while facing the player, so blinks overlap; each one switches
+			// the flash off one second after it began.
+			StartCoroutine( blink() );
+			// Sound follows the setting every frame; any value other than "False" turns it on.
+			if( PlayerPrefs.GetString( "SoundOn" ) == "False" )
+				transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( false );
+			else
+				transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( true );
+		}
+		if( !HeliInstantiate.isRotateTowardsPlayer )
+		{
+			transform.Find( "Gun/muzzleFlash" ).gameObject.SetActive( false );
+			transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( false );
+		}
+	}
+
+	public IEnumerator blink()
+	{
+		transform.Find( "Gun/muzzleFlash" ).gameObject.SetActive( true );
+		yield return new WaitForSeconds( 1 );
+		transform.Find( "Gun/muzzleFlash" ).gameObject.SetActive( false );
+	}
+}
