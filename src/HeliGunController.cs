@@ -18,6 +18,17 @@ public class HeliGunController : MonoBehaviour
 	public int waitTime;
 	public GameObject targetPoint;
 
+	/// <summary>
+	/// The gun waits waitTime seconds after the helicopter starts, with its one bullet ready.
+	/// </summary>
+	IEnumerator Start ()
+	{
+		isWait = false;
+		isFire = true;
+		yield return new WaitForSeconds( waitTime );
+		isWait = true;
+	}
+
 	void Update ()
 	{
 		// Degrees per second scaled by frame time: at 1000 and 60 fps each rotor turns about 16.7
@@ -31,7 +42,7 @@ public class HeliGunController : MonoBehaviour
 			if( PlayerPrefs.GetString( "SoundOn" ) == "False" )
 				transform.Find( "Gun/muzzleFlash/HeliGunSound" ).gameObject.SetActive( false );
 			// isFire is static, so it is shared by every HeliGunController; Fire clears it before
-			// its first yield.
+			// its first yield and sets it again once the bullet is parked.
 			if( isFire )
 				StartCoroutine( Fire() );
 
@@ -53,5 +64,6 @@ public class HeliGunController : MonoBehaviour
 		prefebgunBullet.SetActive( false );
 		// Parks the hidden bullet 5 units above the muzzle flash, ready for the next launch.
 		prefebgunBullet.transform.position = heliMuzzelFlash.transform.position + new Vector3( 0,5,0 );
+		isFire = true;
 	}
 }

@@ -28,8 +28,9 @@ public class HeliMainWingSpin : MonoBehaviour
 			// Started every frame while facing the player, so blinks overlap; each one switches
 			// the flash off one second after it began.
 			StartCoroutine( blink() );
-			// Sound follows the setting every frame; any value other than "False" turns it on.
-			if( PlayerPrefs.GetString( "SoundOn" ) == "False" )
+			// Sound follows the setting every frame; any value other than "False" turns it on,
+			// unless the game is paused.
+			if( PlayerPrefs.GetString( "SoundOn" ) == "False" || SPlayerRotation.isPause )
 				transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( false );
 			else
 				transform.Find( "Gun/HeliGunSound" ).gameObject.SetActive( true );

@@ -317,6 +317,8 @@ public class PlayerRotation : MonoBehaviour {
 						currentHealth=SPlayerProperties.playerHealth;
 							healthBarWidth= ((currentHealth/1000)*(btnHealthWidth))/1.23f;
 						}
+				GUI.DrawTexture(new Rect(btnHealthX,btnHealthY,btnHealthWidth,btnHealthHeight),clockBG);
+				GUI.DrawTexture(new Rect(btnHealthX,btnHealthY,healthBarWidth,btnHealthHeight),clockFG);
 		
 			// Every touch is checked. A touch inside rectFire marks the button as pressed for this
 			// frame's drawing.
@@ -352,6 +354,8 @@ public class PlayerRotation : MonoBehaviour {
 							
 							}
 						}
+						if(SelWeapon == WEAPON_GUN)
+							StartCoroutine(CameraJerk());
 						
 				}
 				else
@@ -387,6 +391,11 @@ public class PlayerRotation : MonoBehaviour {
 					isPause= true;
 					wayPoint.SetActive(false);
 					
+				}
+				if(GUI.Button(new Rect(SW-(SH*0.474f),(SH-(SH*0.3f)),(SH*0.216f),(SH*0.216f)),SelWeapon==WEAPON_RL?texDifGun:texRL,guiSkin.customStyles[0]))
+				{
+					SelWeapon=SelWeapon==WEAPON_RL?WEAPON_GUN:WEAPON_RL;
+					changeWeapon();
 				}
 				
 				}
@@ -553,6 +562,8 @@ public class PlayerRotation : MonoBehaviour {
 					// Picking up health sets it to the full value of 1000. It does not add to the
 					// current health.
 					SPlayerProperties.playerHealth=1000;
+					// The bar reads currentHealth on its 0 to 100 scale at exactly 1000, as at Start.
+					currentHealth=100;
 			
 			}
 
