@@ -167,6 +167,7 @@ namespace UnityEngine
 					Kill( g );
 			routines.Clear();
 			destroys.Clear();
+			started.Clear();
 			Application.loadedLevel = level;
 			levels[level]();
 			Say( "level loaded: " + level );
@@ -179,8 +180,11 @@ namespace UnityEngine
 			Time.now += Time.deltaTime;
 			drawn.Clear();
 			foreach( GameObject g in objects )
-				if( g.rigidbody != null && g.activeInHierarchy )
-					g.transform.position += g.rigidbody.velocity * Time.deltaTime;
+			{
+				Rigidbody body = g.rigidbody;
+				if( body != null && g.activeInHierarchy )
+					g.transform.position += body.velocity * Time.deltaTime;
+			}
 			Broadcast( "Start" );
 			Broadcast( "Update" );
 			foreach( Routine r in routines.ToArray() )
