@@ -214,6 +214,18 @@ public class PlayerTests : Level
 	}
 
 	[Fact]
+	public void LevelFailedFlagShowsFailedMenuUntilItsButtonClearsIt ()
+	{
+		levelfailed.islife = true;
+		Engine.Frame();
+		Assert.Equal( 0,Time.timeScale );
+		Tap( 690,480 );
+		Assert.False( levelfailed.islife );
+		Assert.Equal( 1,Time.timeScale );
+		Assert.Equal( 0,Application.loadedLevel );
+	}
+
+	[Fact]
 	public void PropertiesStartFullResetAndDrainWhileAnOrbIsOut ()
 	{
 		Assert.Equal( new float[] { 30,0,0,1000 },new float[] { properties.playerAmmos,properties.playerArmorPower,properties.playerGernadesHave,properties.playerHealth } );
