@@ -38,7 +38,7 @@ public static class Levels
 		PlayerRotation rotation = player.AddComponent<PlayerRotation>();
 		PlayerProperties properties = player.AddComponent<PlayerProperties>();
 		player.AddComponent<AudioSource>();
-		rotation.character = player.AddComponent<CharacterController>();
+		rotation.character = Child( "Character",player ).AddComponent<CharacterController>();
 		rotation.SPlayerProperties = properties;
 		properties.SPlayerRotation = rotation;
 		properties.RL = Child( "RL",player );

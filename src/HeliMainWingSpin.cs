@@ -25,9 +25,10 @@ public class HeliMainWingSpin : MonoBehaviour
 
 		if( HeliInstantiate.isRotateTowardsPlayer )
 		{
-			// Started every frame while facing the player, so blinks overlap; each one switches
-			// the flash off one second after it began.
-			StartCoroutine( blink() );
+			// A new blink starts only once the last one has switched the flash off, so the flash
+			// stays on for a second and then goes dark for one frame.
+			if( !transform.Find( "Gun/muzzleFlash" ).gameObject.activeSelf )
+				StartCoroutine( blink() );
 			// Sound follows the setting every frame; any value other than "False" turns it on,
 			// unless the game is paused.
 			if( PlayerPrefs.GetString( "SoundOn" ) == "False" || SPlayerRotation.isPause )

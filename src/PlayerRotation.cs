@@ -224,7 +224,7 @@ public class PlayerRotation : MonoBehaviour {
 		{
 			
 			Vector3 characterPos = character.transform.position;
-			characterPos.y = character.transform.position.y;
+			characterPos.y = transform.position.y;
 			character.transform.position = characterPos;
 		}
 		
@@ -664,7 +664,7 @@ public class PlayerRotation : MonoBehaviour {
 			
 			if(SelWeapon == WEAPON_RL)
 			{
-				
+				RaycastHit rocketHit=hit;
 				// A rocket destroys any helicopter in one hit. It does not touch the gunheliPower
 				// counters.
 				if(hit.collider.tag =="Heli11" || hit.collider.tag =="Heli21"
@@ -684,13 +684,13 @@ public class PlayerRotation : MonoBehaviour {
 						   )
 				{
 					
-					// hit is a shared static. A raycast started during this wait replaces it, so
-					// the code after the wait acts on the newest hit.
+					// hit is a shared static that a raycast started during this wait replaces, so
+					// the code after the wait uses rocketHit, the copy taken before it.
 					yield return new WaitForSeconds(0.5f);
-					explosion=(GameObject)Instantiate(prefabExplosion,hit.point,transform.rotation);
+					explosion=(GameObject)Instantiate(prefabExplosion,rocketHit.point,transform.rotation);
 					Destroy(explosion,2);
 						Destroy (prefebRL,1);
-						hit.collider.gameObject.SetActive(false);
+						rocketHit.collider.gameObject.SetActive(false);
 						// Sets the shared static value, which other scripts can read. This file
 						// does not read it.
 						heliPower=10;
@@ -703,7 +703,7 @@ public class PlayerRotation : MonoBehaviour {
 					{
 						yield return new WaitForSeconds(1.0f);
 					// Shifted 10 units along world z from the hit point.
-					explosion=(GameObject)Instantiate(prefabExplosion,hit.point + new Vector3(0,0,10),transform.rotation);
+					explosion=(GameObject)Instantiate(prefabExplosion,rocketHit.point + new Vector3(0,0,10),transform.rotation);
 						Destroy(explosion,2);
 						Destroy (prefebRL,1);
 						}

@@ -79,9 +79,9 @@ public class menu : MonoBehaviour
 	{
 		GUI.skin =mySkin;
 		
+		GUI.DrawTexture (new Rect (0,0,Screen.width,Screen.height), mainbg);
 		GUI.DrawTexture(new Rect(SH*0.1f,SH*0.1f,SW*0.35f,SH*0.7f), bgs);
 		GUI.DrawTexture(new Rect(SH*0.21f,SH*0.01f,SW*0.7f,SH*0.316f), title);		
-		GUI.DrawTexture (new Rect (0,0,Screen.width,Screen.height), mainbg);
 
 		if(!isQuit) 
 		{
@@ -144,5 +144,10 @@ public class menu : MonoBehaviour
 		texTitle = (Texture)Resources.Load("texTitle", typeof(Texture));
 		
 		texBG = (Texture)Resources.Load("texBG", typeof(Texture));
+		
+		musicOnText = (Texture)Resources.Load("musicOnText", typeof(Texture));
+		musicOffText = (Texture)Resources.Load("musicOffText", typeof(Texture));
+		texSoundOn = (Texture)Resources.Load("texSoundOn", typeof(Texture));
+		texSoundOff = (Texture)Resources.Load("texSoundOff", typeof(Texture));
 	}
 }

@@ -81,6 +81,7 @@ public class HeliTests : Level
 	public void SecondHelicopterBlinksAndItsSoundFollowsTheSettingAndPause ()
 	{
 		GameObject heli = Find( "Heli2" );
+		Frames( 90 );
 		Assert.True( Active( heli,"Gun/muzzleFlash" ) );
 		Assert.True( Active( heli,"Gun/HeliGunSound" ) );
 		PlayerPrefs.SetString( "SoundOn","False" );

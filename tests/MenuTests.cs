@@ -24,10 +24,12 @@ public class MenuTests : Level
 	{
 		Engine.Frame();
 		Assert.NotNull( Find( "MenuMusic" ) );
+		Assert.NotEqual( default( Rect ),Drawn( "button musicOnText style0" ) );
 		Tap( 1200,570 );
 		Assert.Contains( "MusicOn=False",File.ReadAllText( "PlayerPrefs.txt" ) );
 		Engine.Frame();
 		Assert.Null( Find( "MenuMusic" ) );
+		Assert.NotEqual( default( Rect ),Drawn( "button musicOffText style0" ) );
 		Tap( 1200,570 );
 		Engine.Frame();
 		Assert.Equal( "True",PlayerPrefs.GetString( "MusicOn" ) );
@@ -41,12 +43,15 @@ public class MenuTests : Level
 		Tap( 60,570 );
 		Assert.Equal( "False",PlayerPrefs.GetString( "SoundOn" ) );
 		Assert.Contains( "SoundOn=False",File.ReadAllText( "PlayerPrefs.txt" ) );
+		Engine.Frame();
+		Assert.NotEqual( default( Rect ),Drawn( "button texSoundOff style0" ) );
 	}
 
 	[Fact]
 	public void PlayLoadsTheGameAndItsHudDraws ()
 	{
 		Engine.Frame();
+		Assert.Equal( "texture mainbg",Engine.drawn[0].what );
 		Tap( 640,340 );
 		Assert.Equal( 1,Application.loadedLevel );
 		Engine.Frame();

@@ -61,14 +61,20 @@ public class PlayerTests : Level
 	[Fact]
 	public void RocketDownsHelicopterHalfASecondLater ()
 	{
+		while( Time.time % 1 < 0.7f )
+			Engine.Frame();
 		Aim( "Apache(Clone)" );
 		Fire();
-		Frames( 25 );
+		Frames( 20 );
+		Aim( "Tower" );
+		Fire();
+		Frames( 4 );
 		Assert.NotNull( Find( "Apache(Clone)" ) );
 		Frames( 10 );
 		Assert.Null( Find( "Apache(Clone)" ) );
 		Assert.NotNull( Find( "Explosion(Clone)" ) );
 		Assert.True( Said( "sound: Bomb" ) );
+		Assert.NotNull( Find( "Tower" ) );
 	}
 
 	[Fact]
