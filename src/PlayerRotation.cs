@@ -211,7 +211,6 @@ public class PlayerRotation : MonoBehaviour {
 	public virtual void  Update (){
 		
 		
-		Transform camPos=GameObject.Find("Main Camera").transform;
 		// While paused, no fire, reload or death checks run here. OnGUI still draws the menus.
 		if(isPause)
 			return;
