@@ -142,7 +142,7 @@ public class PlayerRotation : MonoBehaviour {
 	Texture texBG;
 	public float clockFGMaxWidth;
 	public float currentHealth;
-	object startTime;
+	float startTime;
 	int btnHealthX;
 	int btnHealthY;
 	int btnHealthWidth;
@@ -167,7 +167,7 @@ public class PlayerRotation : MonoBehaviour {
 		
 		cameraVec=cameraPos.transform.position;
 		loadResources();
-		// Stored as a boxed float; nothing shown here reads it back.
+		// Nothing shown here reads it back.
 		startTime= 10.0f;
 		clockFGMaxWidth = clockFG.width;
 		// Starts at 100, but the health bar reads playerHealth on a 0 to 1000 scale, as the
