@@ -78,7 +78,7 @@ public class PlayerRotation : MonoBehaviour {
 	int DtimeReload;
 	int countReload=90;
 	int counterRL=2;
-	int DFireTime;
+	int nextFireTime;
 	
 	/// <summary>
 	/// Hit counters for the fifteen helicopter tags, in the order Heli11, Heli21, Heli22, Heli31 …
@@ -330,13 +330,13 @@ public class PlayerRotation : MonoBehaviour {
 						
 						if(SelWeapon == WEAPON_RL)
 						{
-							// Rockets have a cooldown. DFireTime is truncated to a whole second:
+							// Rockets have a cooldown. nextFireTime is truncated to a whole second:
 							// firing at Time.time 3.4 stores 4, so the next shot is allowed after
 							// 0.6 s. The wait is always under one second.
-							if(counterRL<=0 && Time.time>DFireTime)
+							if(counterRL<=0 && Time.time>nextFireTime)
 							{
 								
-								DFireTime = (int)(Time.time + 1);
+								nextFireTime = (int)(Time.time + 1);
 								// Out of rockets: only the empty click plays, rate-limited by the
 								// same cooldown.
 								AudioSource.PlayClipAtPoint(EmptyBurstSound,transform.position);
@@ -345,9 +345,9 @@ public class PlayerRotation : MonoBehaviour {
 							else
 							{
 								
-								if(Time.time>DFireTime)
+								if(Time.time>nextFireTime)
 								{
-									DFireTime = (int)(Time.time + 1);
+									nextFireTime = (int)(Time.time + 1);
 									StartCoroutine(CameraJerk());
 								}
 							
